@@ -113,7 +113,8 @@ public class Yard
 				break;
 		}
 
-		RCCCameraOrbit orbit = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCCCameraOrbit>();
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		RCCCameraOrbit orbit = mainCamera.GetComponent<RCCCameraOrbit>();
 		return "excavator body=" + Angle(controls.Body_T.localEulerAngles.y)
 			+ " arm=" + Angle(controls.Arm_T.localEulerAngles.x)
 			+ " elbow=" + Angle(controls.Elbow_T.localEulerAngles.x)
@@ -125,7 +126,7 @@ public class Yard
 			+ " ClawState=" + controls.ClawState
 			+ " sound=" + (controls.MechanicalMove.isPlaying ? "on" : "off")
 			+ "\nlog " + Held(Find("Log")) + " rock " + Held(Find("Rock"))
-			+ "\ncamera orbit=" + (GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCCCamManager>().useOrbitCamera ? "on" : "off")
+			+ "\ncamera orbit=" + (mainCamera.GetComponent<RCCCamManager>().useOrbitCamera ? "on" : "off")
 			+ " target=" + (orbit.target == null ? "none" : orbit.target.gameObject.name)
 			+ " distance=" + Number(orbit.distance)
 			+ " yMinLimit=" + Number(orbit.yMinLimit)
