@@ -115,14 +115,15 @@ public class Yard
 
 		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		RCCCameraOrbit orbit = mainCamera.GetComponent<RCCCameraOrbit>();
+		Vector3 hand = controls.Hand_T.eulerAngles;
 		return "excavator body=" + Angle(controls.Body_T.localEulerAngles.y)
 			+ " arm=" + Angle(controls.Arm_T.localEulerAngles.x)
 			+ " elbow=" + Angle(controls.Elbow_T.localEulerAngles.x)
-			+ " hand=" + Angle(controls.Hand_T.eulerAngles.y)
+			+ " hand=" + Angle(hand.y)
 			+ " clawRight=" + Angle(controls.Claw_Right.localEulerAngles.x)
 			+ " clawLeft=" + Angle(controls.Claw_Left.localEulerAngles.x)
-			+ " handWorldX=" + Angle(controls.Hand_T.eulerAngles.x)
-			+ " handWorldZ=" + Angle(controls.Hand_T.eulerAngles.z)
+			+ " handWorldX=" + Angle(hand.x)
+			+ " handWorldZ=" + Angle(hand.z)
 			+ " ClawState=" + controls.ClawState
 			+ " sound=" + (controls.MechanicalMove.isPlaying ? "on" : "off")
 			+ "\nlog " + Held(Find("Log")) + " rock " + Held(Find("Rock"))
