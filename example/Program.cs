@@ -74,13 +74,14 @@ public class Yard
 
 		forkliftButton = Button(Make("Forklift", null));
 
-		foreach (string name in new[] { "Log", "Rock" })
+		foreach (string name in new[] { "Log", "Log2", "Rock" })
 		{
 			GameObject o = Make(name, null);
 			o.AddComponent<Collider>();
 			o.AddComponent<Rigidbody>().mass = 10;
 		}
 		Find("Log").tag = "Tree";
+		Find("Log2").tag = "Tree";
 
 		Send("Start");
 	}
@@ -126,7 +127,7 @@ public class Yard
 			+ " handWorldZ=" + Angle(hand.z)
 			+ " ClawState=" + controls.ClawState
 			+ " sound=" + (controls.MechanicalMove.isPlaying ? "on" : "off")
-			+ "\nlog " + Held(Find("Log")) + " rock " + Held(Find("Rock"))
+			+ "\nlog " + Held(Find("Log")) + " log2 " + Held(Find("Log2")) + " rock " + Held(Find("Rock"))
 			+ "\ncamera orbit=" + (mainCamera.GetComponent<RCCCamManager>().useOrbitCamera ? "on" : "off")
 			+ " target=" + (orbit.target == null ? "none" : orbit.target.gameObject.name)
 			+ " distance=" + Number(orbit.distance)

@@ -55,9 +55,9 @@ public class ExcavatorCollision : MonoBehaviour {
 		//if the object in the trigger collider has the tag "Tree", then
 		//set the variable TreeLog to that object.
 
-		if(col.gameObject.CompareTag("Tree"))
+		if(col.gameObject.CompareTag("Tree") && (TreeLog == null || excavator.ClawState == false))
 		{
-			// Only one log is tracked; a later one replaces it.
+			// Only one log is tracked; a later one replaces it unless the claw is holding one.
 			TreeLog = col.gameObject;
 		}
 	}
@@ -65,10 +65,10 @@ public class ExcavatorCollision : MonoBehaviour {
 	void OnTriggerExit(Collider col)
 	{
 
-		//if the object leaving the trigger is of the tag "Tree", then
+		//if the object leaving the trigger is the tracked log, then
 		//clear 'TreeLog'.
 
-		if(col.gameObject.CompareTag("Tree"))
+		if(col.gameObject.CompareTag("Tree") && col.gameObject == TreeLog)
 		{
 			TreeLog = null;
 		}

@@ -47,7 +47,7 @@ public class YardTests
 	public void ClawHoldsTheLogUntilItOpensAndLeavesTheRock()
 	{
 		string held = Run("enter Log", "enter Rock", "frames 1");
-		Assert.Contains("\nlog parent=Claw rigidbody=none rock parent=none rigidbody=10\n", held);
+		Assert.Contains("\nlog parent=Claw rigidbody=none log2 parent=none rigidbody=10 rock parent=none rigidbody=10\n", held);
 
 		string dropped = Run("enter Log", "frames 1", "Claw 0", "frames 5");
 		Assert.Contains("\nlog parent=none rigidbody=10 ", dropped);
@@ -55,6 +55,10 @@ public class YardTests
 		string forgotten = Run("enter Log", "frames 1", "Claw 0", "frames 5", "exit Log", "Claw 1", "frames 10");
 		Assert.Contains("ClawState=True", forgotten);
 		Assert.Contains("\nlog parent=none rigidbody=10 ", forgotten);
+
+		// A second log touching the claw while it holds one leaves the held log to be dropped.
+		string second = Run("enter Log", "frames 1", "enter Log2", "frames 1", "exit Log2", "Claw 0", "frames 5");
+		Assert.Contains("\nlog parent=none rigidbody=10 log2 parent=none rigidbody=10 ", second);
 	}
 
 	[Fact]
