@@ -65,6 +65,8 @@ public class ExcavatorControls : MonoBehaviour {
 	[HideInInspector]
 	public bool ClawState = true;
 
+	bool moved; //set when a part moves this frame, so a later part at its limit won't stop the sound.
+
 	void Start () 
 	{
 
@@ -72,11 +74,12 @@ public class ExcavatorControls : MonoBehaviour {
 
 	/// <summary>
 	/// Parts are stepped first, then the hand's world rotation is cut down to its y angle alone, so
-	/// it stays level whatever tilt the arm and elbow pass down. Every method calls PlayAudio, so
-	/// the last call in the frame decides whether the sound plays.
+	/// it stays level whatever tilt the arm and elbow pass down. Every method calls PlayAudio; once
+	/// a part has moved in the frame, a later call no longer stops the sound.
 	/// </summary>
 	void Update () 
 	{
+		moved = false;
 		BodyMovement();
 		ArmMovement();
 		ElbowMovement();
@@ -471,19 +474,20 @@ public class ExcavatorControls : MonoBehaviour {
 
 	/// <summary>
 	/// True starts the clip only if it is not already playing, so calling it every frame does not
-	/// restart it. False stops it at once.
+	/// restart it. False stops it at once, unless a part has moved this frame.
 	/// </summary>
 	void PlayAudio(bool trigger)
 	{
 		if(trigger == true)
 		{
+			moved = true;
 			if(MechanicalMove.isPlaying == false)
 			{
 				MechanicalMove.Play();
 			}
 		}
 
-		else if(trigger == false)
+		else if(trigger == false && moved == false)
 		{
 			MechanicalMove.Stop();
 		}
