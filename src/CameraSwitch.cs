@@ -15,6 +15,7 @@ public class CameraSwitch : MonoBehaviour {
 	public Sprite[] CamImg; //image array that will have the image of the move object on the 'CameraButton' component;
 
 	bool active; //checks if the camera on/off is on or off. 
+	float yMinLimit; //the orbit's lower pitch limit as the scene sets it, for the machines other than the forklift.
 	void Start () 
 	{
 		// Start replaces any Camera, Target and cam set in the Inspector. The main camera must
@@ -25,6 +26,7 @@ public class CameraSwitch : MonoBehaviour {
 		Target = gameObject.transform; //target for the camera to zoom it and face it. 
 
 		cam = Camera.GetComponent<RCCCamManager>(); //get the 'RCCCamManager' component from the Main Camera.
+		yMinLimit = Camera.GetComponent<RCCCameraOrbit>().yMinLimit;
 	}
 
 	/// <summary>
@@ -58,6 +60,7 @@ public class CameraSwitch : MonoBehaviour {
 			else
 			{
 				Camera.GetComponent<RCCCameraOrbit>().distance = 45;
+				Camera.GetComponent<RCCCameraOrbit>().yMinLimit = yMinLimit;
 			}
 
 			//set the sprite to the 'close button' in the array.
