@@ -39,7 +39,7 @@ public class YardTests
 	{
 		Assert.Contains("sound=on", Run("Hand 1", "frames 1"));
 		Assert.Contains("sound=off", Run("Hand 1", "frames 1", "Hand 0.5", "frames 1"));
-		// The body is the last to call it at its limit, and stops it.
+		// The body at its limit stops it, as no other part moves in the frame.
 		Assert.Contains("sound=off", Run("Body 1", "frames 20"));
 	}
 
